@@ -47,6 +47,32 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static int lockCount;
 
+	internal static int js;
+
+	internal static bool jp;
+
+	internal static bool jq;
+
+	internal static bool jr;
+
+	internal static bool jv;
+
+	internal static unsafe delegate*<void>* ka;
+
+	internal static unsafe delegate*<void>* kb;
+
+	internal static uint jz;
+
+	internal static unsafe void* dh;
+
+	internal static unsafe sbyte* dg;
+
+	internal static uint __native_dllmain_reason = uint.MaxValue;
+
+	internal static uint __native_vcclrit_reason = uint.MaxValue;
+
+	internal static __enative_startup_state __native_startup_state;
+
 	[DllImport("MSVCR100.dll", EntryPoint = "_encoded_null", CallingConvention = CallingConvention.Cdecl)]
 	[SecurityCritical]
 	[SuppressUnmanagedCodeSecurity]
@@ -67,172 +93,172 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int GetWindowLongA(HWND__* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int SetWindowLongA(HWND__* p0, int p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HWND__* CreateWindowExA(uint p0, sbyte* p1, sbyte* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int DefWindowProcA(HWND__* p0, uint p1, uint p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int UnregisterClassA(sbyte* p0, HINSTANCE__* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void* @new(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe ushort RegisterClassA(tagWNDCLASSA* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HINSTANCE__* GetModuleHandleA(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void delete(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int lstrlenA(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint GetModuleFileNameA(HINSTANCE__* p0, sbyte* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int FreeLibrary(HINSTANCE__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HINSTANCE__* LoadLibraryA(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int EnableWindow(HWND__* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HWND__* GetDlgItem(HWND__* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int EndDialog(HWND__* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern int __CxxQueryExceptionSize();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int SendMessageA(HWND__* p0, uint p1, uint p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int InterlockedDecrement(int* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int InterlockedIncrement(int* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int LoadStringA(HINSTANCE__* p0, uint p1, sbyte* p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal static extern unsafe std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void* NewArray(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSACM32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint acmFormatTagDetailsA(HACMDRIVER__* p0, tACMFORMATTAGDETAILSA* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal static extern unsafe void DestroyException(std.exception* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int IsWindowEnabled(HWND__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int SetWindowTextA(HWND__* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -297,7 +323,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HINSTANCE__* GetModuleHandleW(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -306,17 +332,17 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe void SysFreeString(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int SetErrorInfo(uint p0, IErrorInfo* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int CreateErrorInfo(ICreateErrorInfo** p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -325,12 +351,12 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCP100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void ThrowLengthError(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -376,12 +402,12 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("WINMM.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint waveOutSetVolume(HWAVEOUT__* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("WINMM.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint waveOutGetVolume(HWAVEOUT__* p0, uint* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -402,7 +428,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern void Sleep(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -447,47 +473,47 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int PostMessageA(HWND__* p0, uint p1, uint p2, int p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("WINMM.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint waveOutGetDevCapsW(uint p0, tagWAVEOUTCAPSW* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("WINMM.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint waveInGetDevCapsW(uint p0, tagWAVEINCAPSW* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("ADVAPI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int RegQueryValueExW(HKEY__* p0, char* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("WINMM.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern uint waveInGetNumDevs();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("WINMM.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern uint waveOutGetNumDevs();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe void VariantInit(tagVARIANT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("ADVAPI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int RegOpenKeyExA(HKEY__* p0, sbyte* p1, uint p2, uint p3, HKEY__** p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("ADVAPI32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int RegCloseKey(HKEY__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -496,87 +522,87 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int DestroyWindow(HWND__* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HWND__* GetActiveWindow();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe sbyte* itoa(int p0, sbyte* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int KillTimer(HWND__* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int SetDlgItemTextA(HWND__* p0, int p1, sbyte* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe sbyte* CharNextA(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int atoi(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern int _ismbcspace(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern int _ismbcdigit(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe char* SysAllocString(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLEAUT32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe char* SysAllocStringLen(char* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int lstrlenW(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int _mbsicmp(byte* p0, byte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe byte* _mbschr(byte* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -589,7 +615,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int strncmp(sbyte* p0, sbyte* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -602,7 +628,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern uint GetTickCount();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -619,22 +645,22 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("SHELL32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe HINSTANCE__* ShellExecuteA(HWND__* p0, sbyte* p1, sbyte* p2, sbyte* p3, sbyte* p4, int p5);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int strtol(sbyte* p0, sbyte** p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe sbyte* strrchr(sbyte* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("OLE32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe void CoTaskMemFree(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -643,52 +669,52 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSACM32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint acmFormatChooseA(tACMFORMATCHOOSEA* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe uint strtoul(sbyte* p0, sbyte** p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSACM32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint acmFormatDetailsA(HACMDRIVER__* p0, tACMFORMATDETAILSA* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSACM32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint acmMetrics(HACMOBJ__* p0, uint p1, void* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSACM32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint acmDriverDetailsA(HACMDRIVERID__* p0, tACMDRIVERDETAILSA* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("USER32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int ShowWindow(HWND__* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("VERSION.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int GetFileVersionInfoA(sbyte* p0, uint p1, uint p2, void* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("VERSION.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe uint GetFileVersionInfoSizeA(sbyte* p0, uint* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("VERSION.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
 	internal static extern unsafe int VerQueryValueA(void* p0, sbyte* p1, void** p2, uint* p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe void free(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -697,7 +723,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern void _amsg_exit(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -706,17 +732,17 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern void _cexit();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	internal static extern void terminate();
 
 	internal static unsafe void CStringEmpty(MyCOMHelper.CString* t)
@@ -797,10 +823,10 @@ internal partial class Module1
 		Module1.SetDirty((CMyPropertyPageImp*)t, 1);
 		HWND__* combo = (HWND__*)(*(int*)((byte*)t + 48));
 		// CB_GETCURSEL (327) returns the selected index, which is then used with CB_GETITEMDATA
-		// (336) to fetch the item data passed to lk.
+		// (336) to fetch the item data passed to ApplyFormatItem.
 		int num = Module1.SendMessageA(combo, 327U, 0U, 0);
 		combo = (HWND__*)(*(int*)((byte*)t + 48));
-		Module1.lk(t, Module1.SendMessageA(combo, 336U, (uint)num, 0));
+		Module1.ApplyFormatItem(t, (tItemType*)Module1.SendMessageA(combo, 336U, (uint)num, 0));
 		return 0;
 	}
 
@@ -941,7 +967,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* StereoFileGetName(CStereoFile* t)
 	{
-		return Module1.ku(*(int*)((byte*)t + 4) + 164, 0);
+		return Module1.CStringGetBuffer((MyCOMHelper.CString*)(*(int*)((byte*)t + 4) + 164));
 	}
 
 	internal unsafe static HWND__* GetHwnd(CWaveExCtrl* t)
@@ -1930,5 +1956,384 @@ internal partial class Module1
 		RuntimeMethodHandle method = module.ResolveMethodHandle((int)methodToken);
 		IntPtr pointer = method.GetFunctionPointer();
 		return (delegate*<void*>)pointer.ToPointer();
+	}
+
+	internal unsafe static void CStringAssign(MyCOMHelper.CString* t, sbyte* text)
+	{
+		int num = Module1.lstrlenA(text);
+		// A new block holds the 12-byte header (reference count, length, allocated length) and
+		// the characters with their terminator.
+		int* header = (int*)Module1.@new((uint)(num + 13));
+		*header = 1;
+		header[1] = num;
+		header[2] = num;
+		Module1.memmove((void*)(header + 3), (void*)text, (uint)(num + 1));
+		Module1.CStringEmpty(t);
+		*(int*)t = (int)(header + 3);
+	}
+
+	internal unsafe static char* lu(MyCOMHelper.CString* t)
+	{
+		char* result;
+		Module1.mn(null, *(int*)t, &result);
+		return result;
+	}
+
+	internal unsafe static int mn(CWaveExCtrl* t, int text, char** pVal)
+	{
+		char* bstr = null;
+		// The length counts the terminator, which SysAllocStringLen adds itself.
+		int num = Module1.MultiByteToWideChar(0U, 0U, (sbyte*)text, -1, null, 0);
+		if (num > 0)
+		{
+			bstr = Module1.SysAllocStringLen(null, (uint)(num - 1));
+			if (bstr != null)
+			{
+				Module1.AtlA2WHelper(bstr, (sbyte*)text, num);
+			}
+		}
+		*(int*)pVal = (int)bstr;
+		return 0;
+	}
+
+	internal unsafe static sbyte* wide2str(char* w, uint codePage, uint flags)
+	{
+		sbyte* text = null;
+		int num = Module1.WideCharToMultiByte(codePage, flags, w, -1, null, 0, null, null);
+		if (num > 0)
+		{
+			text = (sbyte*)Module1.NewArray((uint)num);
+			Module1.WideCharToMultiByte(codePage, flags, w, -1, text, num, null, null);
+		}
+		return text;
+	}
+
+	internal unsafe static void rj(CWaveFormat* t, [MarshalAs(UnmanagedType.U1)] bool bForce)
+	{
+		uint num = (uint)(*(int*)((byte*)t + 20));
+		if (num == 0U)
+		{
+			return;
+		}
+		// An empty CString points at the shared empty block (dg): that one is not cached yet.
+		if (bForce || *(int*)((byte*)t + 8) == (int)dg)
+		{
+			tACMFORMATTAGDETAILSA tagDetails = default(tACMFORMATTAGDETAILSA);
+			*(int*)(&tagDetails) = 72;
+			*(int*)((byte*)(&tagDetails) + 8) = *(ushort*)num;
+			// ACM_FORMATTAGDETAILSF_FORMATTAG (1): the details of the format's tag, whose name
+			// starts at offset 24.
+			if (Module1.acmFormatTagDetailsA(null, &tagDetails, 1U) == 0U)
+			{
+				Module1.CStringAssign((MyCOMHelper.CString*)((byte*)t + 8), (sbyte*)(&tagDetails) + 24);
+			}
+		}
+		if (bForce || *(int*)((byte*)t + 12) == (int)dg)
+		{
+			tACMFORMATDETAILSA details = default(tACMFORMATDETAILSA);
+			*(int*)(&details) = 152;
+			*(int*)((byte*)(&details) + 8) = *(ushort*)num;
+			*(int*)((byte*)(&details) + 16) = (int)num;
+			*(int*)((byte*)(&details) + 20) = *(ushort*)(num + 16U) + 18;
+			// ACM_FORMATDETAILSF_FORMAT (1): the details of this format, whose text starts at
+			// offset 24.
+			if (Module1.acmFormatDetailsA(null, &details, 1U) == 0U)
+			{
+				Module1.CStringAssign((MyCOMHelper.CString*)((byte*)t + 12), (sbyte*)(&details) + 24);
+			}
+		}
+	}
+
+	internal unsafe static int rh(CWaveFormat* t, int pwfx, sbyte* caption)
+	{
+		uint size = 0U;
+		// ACM_METRIC_MAX_SIZE_FORMAT (50): the chooser may return any format, so the buffer takes
+		// the largest one.
+		Module1.acmMetrics(null, 50U, (void*)(&size));
+		void* format = Module1.NewArray(size);
+		tACMFORMATCHOOSEA choose = default(tACMFORMATCHOOSEA);
+		*(int*)(&choose) = 232;
+		if (pwfx != 0)
+		{
+			Module1.memmove(format, (void*)pwfx, (uint)(*(ushort*)((byte*)pwfx + 16) + 18));
+			// ACMFORMATCHOOSE_STYLEF_INITTOWFXSTRUCT (16): the chooser opens on the current
+			// format.
+			*(int*)((byte*)(&choose) + 4) = 16;
+		}
+		*(int*)((byte*)(&choose) + 8) = (int)Module1.GetActiveWindow();
+		*(int*)((byte*)(&choose) + 12) = (int)format;
+		*(int*)((byte*)(&choose) + 16) = (int)size;
+		*(int*)((byte*)(&choose) + 20) = (int)caption;
+		uint num = Module1.acmFormatChooseA(&choose);
+		if (num == 0U)
+		{
+			Module1.delete((void*)(*(int*)((byte*)t + 20)));
+			*(int*)((byte*)t + 20) = (int)format;
+		}
+		else
+		{
+			Module1.delete(format);
+		}
+		return (int)num;
+	}
+
+	internal unsafe static void nb(CWaveExCtrl* t, int bRefresh)
+	{
+		*(int*)((byte*)t + 44) = (int)Module1.waveInGetNumDevs();
+		*(int*)((byte*)t + 48) = (int)Module1.waveOutGetNumDevs();
+	}
+
+	internal unsafe static void li(CRecordFormat* t, int bNotify)
+	{
+		HWND__* combo = (HWND__*)(*(int*)((byte*)t + 48));
+		// CB_GETCURSEL (327) gives -1 when nothing is selected, and then nothing is applied.
+		int num = Module1.SendMessageA(combo, 327U, 0U, 0);
+		if (num >= 0)
+		{
+			Module1.ApplyFormatItem(t, (tItemType*)Module1.SendMessageA(combo, 336U, (uint)num, 0));
+		}
+	}
+
+	internal unsafe static int lh(uint dwInstance, HACMDRIVERID__* hadid, tACMFORMATDETAILSA* pafd)
+	{
+		// The node keeps its own copies of the format (pwfx at 16, cbwfx at 20) and of its text
+		// (szFormat at 24). OnDestroy frees both.
+		tItemType* item = (tItemType*)Module1.@new(12U);
+		uint num = *(uint*)((byte*)pafd + 20);
+		void* format = Module1.NewArray(num);
+		Module1.memmove(format, (void*)(*(int*)((byte*)pafd + 16)), num);
+		uint num2 = (uint)(Module1.lstrlenA((sbyte*)pafd + 24) + 1);
+		void* text = Module1.NewArray(num2);
+		Module1.memmove(text, (void*)((byte*)pafd + 24), num2);
+		*(int*)item = 0;
+		*(int*)((byte*)item + 4) = (int)format;
+		*(int*)((byte*)item + 8) = (int)text;
+		// The instance is the list head. The node goes at the end, so the list keeps the order of
+		// the enumeration.
+		int* slot = (int*)dwInstance;
+		while (*slot != 0)
+		{
+			slot = (int*)(*slot);
+		}
+		*slot = (int)item;
+		return 1;
+	}
+
+	internal unsafe static void rp(int pFormat, int pwfx)
+	{
+		// A WAVEFORMATEX is 18 bytes and the extra bytes counted at offset 16.
+		uint num = (uint)(*(ushort*)((byte*)pwfx + 16) + 18);
+		void* format = Module1.NewArray(num);
+		Module1.memmove(format, (void*)pwfx, num);
+		Module1.delete((void*)(*(int*)((byte*)pFormat + 20)));
+		*(int*)((byte*)pFormat + 20) = (int)format;
+		// The cached name and description belong to the old format.
+		Module1.CStringEmpty((MyCOMHelper.CString*)((byte*)pFormat + 8));
+		Module1.CStringEmpty((MyCOMHelper.CString*)((byte*)pFormat + 12));
+	}
+
+	internal unsafe static void rr(int pFormat, int mode)
+	{
+		*(int*)((byte*)pFormat + 16) = mode;
+	}
+
+	internal unsafe static void pr(std.ai* t, uint count)
+	{
+		int first = *(int*)t;
+		uint size = (uint)(*(int*)((byte*)t + 4) - first) >> 2;
+		uint capacity = (uint)(*(int*)((byte*)t + 8) - first) >> 2;
+		if (capacity - size < count)
+		{
+			// The capacity grows by half, or to the size needed when that is more.
+			uint num = capacity + capacity / 2U;
+			if (num < size + count)
+			{
+				num = size + count;
+			}
+			CSoundOut** block = (CSoundOut**)Module1.@new(num * 4U);
+			CSoundOut** end = Module1.MoveRange(t, (CSoundOut**)first, (CSoundOut**)(*(int*)((byte*)t + 4)), block);
+			if (first != 0)
+			{
+				Module1.Deallocate((std.al*)((byte*)t + 12), (CSoundOut**)first, capacity);
+			}
+			*(int*)t = (int)block;
+			*(int*)((byte*)t + 4) = (int)end;
+			*(int*)((byte*)t + 8) = (int)block + (int)(num * 4U);
+		}
+	}
+
+	/// <summary>
+	/// Both vectors hold 4-byte pointers, so the CSoundIn vector grows as the CSoundOut one.
+	/// </summary>
+	internal unsafe static void ps(std.aj* t, uint count)
+	{
+		Module1.pr((std.ai*)t, count);
+	}
+
+	internal unsafe static _tag_PREDIRECTDATA* qf(_tag_PREDIRECTDATA* _First, _tag_PREDIRECTDATA* _Last, _tag_PREDIRECTDATA* _Dest, std.ak* _Al, int _Checked, std._Nonscalar_ptr_iterator_tag tag)
+	{
+		while (_First != _Last)
+		{
+			*_Dest = *_First;
+			_First++;
+			_Dest++;
+		}
+		return _Dest;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sc()
+	{
+		// The module has per-process state: its exit list.
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool sd()
+	{
+		// The module has native state: the shared empty CString.
+		return true;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void sg()
+	{
+		if (Module1.sc() && !jp)
+		{
+			Module1._initatexit_m();
+			jp = true;
+		}
+		if (Module1.sd() && !jr)
+		{
+			// The native state is set up only when nothing started it before (jv records that
+			// this module did).
+			if (__native_startup_state == __enative_startup_state.__uninitialized)
+			{
+				__native_startup_state = __enative_startup_state.__initializing;
+				if (dh == null)
+				{
+					// The shared empty CString: its header at dh and its characters 12 bytes on,
+					// all zero. It is never counted or freed.
+					dh = Module1.@new(16U);
+					*(long*)dh = 0L;
+					*(long*)((byte*)dh + 8) = 0L;
+					dg = (sbyte*)dh + 12;
+				}
+				__native_startup_state = __enative_startup_state.__initialized;
+				jv = true;
+			}
+			jr = true;
+		}
+		jq = true;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void su(LanguageSupport* t)
+	{
+		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during vtable initialization.\n");
+		initializedVtables = Progress.State.Started;
+		initializedVtables = Progress.State.Completed;
+		if (Module1.NeedsInitialization())
+		{
+			Module1.InitializeDefaultAppDomain(t);
+		}
+		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during native initialization.\n");
+		initializedNative = Progress.State.Started;
+		if (!Module1.IsSafeToInitialize())
+		{
+			Module1.ThrowModuleLoadException(Module1.GetGCHandleString((cs*)t));
+		}
+		initializedNative = Progress.State.Completed;
+		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during process initialization.\n");
+		initializedPerProcess = Progress.State.Started;
+		initializedPerProcess = Progress.State.Completed;
+		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during appdomain initialization.\n");
+		initializedPerAppDomain = Progress.State.Started;
+		Module1._initatexit_app_domain();
+		initializedPerAppDomain = Progress.State.Completed;
+		initialized = 1;
+		Module1.InitializeUninitializer(t);
+	}
+
+	[SecurityCritical]
+	internal static unsafe void sx()
+	{
+		if (Module1.NeedsUninitialization())
+		{
+			Module1.UninitializeDefaultDomain(null);
+		}
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void tk(object value)
+	{
+		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static object tl()
+	{
+		ValueType handle = Module1.GetLockHandle();
+		return (handle != null) ? ((GCHandle)handle).Target : null;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void tm()
+	{
+		ValueType handle = Module1.GetLockHandle();
+		if (handle != null)
+		{
+			((GCHandle)handle).Free();
+			lockHandle = null;
+		}
+	}
+
+	[SecurityCritical]
+	internal static unsafe void _app_exit_callback()
+	{
+		// A list that was set up holds a lock reference, which goes with it.
+		if (__exit_list_size_app_domain != 0U)
+		{
+			Module1.RunExitList(__onexitbegin_app_domain, __onexitend_app_domain);
+			__onexitbegin_app_domain = null;
+			__onexitend_app_domain = null;
+			__exit_list_size_app_domain = 0U;
+			Module1.FreeGlobalLock();
+		}
+	}
+
+	[SecurityCritical]
+	internal static unsafe void _exit_callback()
+	{
+		if (jz != 0U)
+		{
+			Module1.RunExitList(ka, kb);
+			ka = null;
+			kb = null;
+			jz = 0U;
+			Module1.FreeGlobalLock();
+		}
+	}
+
+	[SecurityCritical]
+	internal static unsafe void RunExitList(void* encodedBegin, void* encodedEnd)
+	{
+		void** begin = (void**)Module1.DecodePointer(encodedBegin);
+		void** end = (void**)Module1.DecodePointer(encodedEnd);
+		// The entries are stored encoded and run last registered first.
+		while (end > begin)
+		{
+			end--;
+			void* entry = Module1.DecodePointer(*end);
+			if (entry != null)
+			{
+				((delegate*<void>)entry)();
+			}
+		}
+		Marshal.FreeHGlobal(new IntPtr((void*)begin));
 	}
 }

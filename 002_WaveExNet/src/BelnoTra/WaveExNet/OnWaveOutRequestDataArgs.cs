@@ -30,7 +30,7 @@ namespace BelnoTra.WaveExNet
 				throw new ArgumentException();
 			}
 			int size = Count;
-			byte* buffer = (byte*) Module.xm((uint) size);
+			byte* buffer = (byte*) Module1.NewArray((uint) size);
 			this.m_pBuff = buffer;
 			this.m_Count = Count;
 			int sourceIndex = Offset;

@@ -36,10 +36,10 @@ internal partial class Module1
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+	internal static unsafe void* __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitend_app_domain;
+	internal static unsafe void* __onexitend_app_domain;
 
 	[FixedAddressValueType]
 	internal static unsafe void* lockHandle;
@@ -57,9 +57,9 @@ internal partial class Module1
 
 	internal static bool jv;
 
-	internal static unsafe delegate*<void>* ka;
+	internal static unsafe void* ka;
 
-	internal static unsafe delegate*<void>* kb;
+	internal static unsafe void* kb;
 
 	internal static uint jz;
 
@@ -72,6 +72,21 @@ internal partial class Module1
 	internal static uint __native_vcclrit_reason = uint.MaxValue;
 
 	internal static __enative_startup_state __native_startup_state;
+
+	[SecuritySafeCritical]
+	static unsafe Module1()
+	{
+		LanguageSupport languageSupport;
+		Module1.ConstructLanguageSupport(&languageSupport);
+		try
+		{
+			Module1.Initialize(&languageSupport);
+		}
+		finally
+		{
+			Module1.DestroyLanguageSupport(&languageSupport);
+		}
+	}
 
 	[DllImport("MSVCR100.dll", EntryPoint = "_encoded_null", CallingConvention = CallingConvention.Cdecl)]
 	[SecurityCritical]

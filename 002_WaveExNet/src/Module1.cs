@@ -2049,7 +2049,7 @@ internal partial class Module1
 			*(int*)(&details) = 152;
 			*(int*)((byte*)(&details) + 8) = *(ushort*)num;
 			*(int*)((byte*)(&details) + 16) = (int)num;
-			*(int*)((byte*)(&details) + 20) = *(ushort*)(num + 16U) + 18;
+			*(int*)((byte*)(&details) + 20) = (int)Module1.WaveFormatSize((int)num);
 			// ACM_FORMATDETAILSF_FORMAT (1): the details of this format, whose text starts at
 			// offset 24.
 			if (Module1.acmFormatDetailsA(null, &details, 1U) == 0U)
@@ -2070,7 +2070,7 @@ internal partial class Module1
 		*(int*)(&choose) = 232;
 		if (pwfx != 0)
 		{
-			Module1.memmove(format, (void*)pwfx, (uint)(*(ushort*)((byte*)pwfx + 16) + 18));
+			Module1.memmove(format, (void*)pwfx, Module1.WaveFormatSize(pwfx));
 			// ACMFORMATCHOOSE_STYLEF_INITTOWFXSTRUCT (16): the chooser opens on the current
 			// format.
 			*(int*)((byte*)(&choose) + 4) = 16;
@@ -2134,10 +2134,15 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static void rp(int pFormat, int pwfx)
+	internal unsafe static uint WaveFormatSize(int pwfx)
 	{
 		// A WAVEFORMATEX is 18 bytes and the extra bytes counted at offset 16.
-		uint num = (uint)(*(ushort*)((byte*)pwfx + 16) + 18);
+		return (uint)(*(ushort*)((byte*)pwfx + 16) + 18);
+	}
+
+	internal unsafe static void rp(int pFormat, int pwfx)
+	{
+		uint num = Module1.WaveFormatSize(pwfx);
 		void* format = Module1.NewArray(num);
 		Module1.memmove(format, (void*)pwfx, num);
 		Module1.delete((void*)(*(int*)((byte*)pFormat + 20)));

@@ -1,4 +1,4 @@
-using b;
+using CrtImplementationDetails;
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
@@ -1687,7 +1687,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* t)
 	{
-		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.sg();
 	}
 
@@ -1695,7 +1695,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void InitializeUninitializer(LanguageSupport* t)
 	{
-		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during registration for the unload events.\n");
+		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load during registration for the unload events.\n");
 		Module1.RegisterModuleUninitializer(new EventHandler(Module1.DomainUnload));
 	}
 
@@ -1767,14 +1767,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport* t)
 	{
-		Module1.ConstructGCHandleString((cs*)t);
+		Module1.ConstructGCHandleString((GCHandleString*)t);
 		return t;
 	}
 
 	[SecurityCritical]
 	internal static unsafe void DestroyLanguageSupport(LanguageSupport* t)
 	{
-		Module1.DestroyGCHandleString((cs*)t);
+		Module1.DestroyGCHandleString((GCHandleString*)t);
 	}
 
 	[DebuggerStepThrough]
@@ -1787,7 +1787,7 @@ internal partial class Module1
 		try
 		{
 			// The message is set before each stage, so a failure reports the stage it happened in.
-			Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load.\n");
+			Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			// The increment sits in a finally inside a constrained region, so it cannot be cut
 			// short by a thread abort. That keeps registered in step with js, and Cleanup undoes
@@ -1810,13 +1810,13 @@ internal partial class Module1
 			{
 				Module1.Cleanup(t, ex);
 			}
-			Module1.ThrowModuleLoadException(Module1.GetGCHandleString((cs*)t), ex);
+			Module1.ThrowModuleLoadException(Module1.GetGCHandleString((GCHandleString*)t), ex);
 		}
 	}
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe cs* ConstructGCHandleString(cs* t)
+	internal static unsafe GCHandleString* ConstructGCHandleString(GCHandleString* t)
 	{
 		// The handle is allocated empty so later stages can swap the message text in without
 		// reallocating. DestroyGCHandleString must free it, or it leaks.
@@ -1827,7 +1827,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void DestroyGCHandleString(cs* t)
+	internal static unsafe void DestroyGCHandleString(GCHandleString* t)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)t);
 		handle.Free();
@@ -1836,7 +1836,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe cs* AssignGCHandleString(cs* t, string value)
+	internal static unsafe GCHandleString* AssignGCHandleString(GCHandleString* t, string value)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)t);
 		handle.Target = value;
@@ -1844,7 +1844,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string GetGCHandleString(cs* t)
+	internal static unsafe string GetGCHandleString(GCHandleString* t)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)t);
 		return (string)handle.Target;
@@ -2251,24 +2251,24 @@ internal partial class Module1
 	internal static unsafe void su(LanguageSupport* t)
 	{
 		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
-		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during vtable initialization.\n");
+		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load during vtable initialization.\n");
 		initializedVtables = Progress.State.Started;
 		initializedVtables = Progress.State.Completed;
 		if (Module1.NeedsInitialization())
 		{
 			Module1.InitializeDefaultAppDomain(t);
 		}
-		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during native initialization.\n");
+		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load during native initialization.\n");
 		initializedNative = Progress.State.Started;
 		if (!Module1.IsSafeToInitialize())
 		{
-			Module1.ThrowModuleLoadException(Module1.GetGCHandleString((cs*)t));
+			Module1.ThrowModuleLoadException(Module1.GetGCHandleString((GCHandleString*)t));
 		}
 		initializedNative = Progress.State.Completed;
-		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during process initialization.\n");
+		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load during process initialization.\n");
 		initializedPerProcess = Progress.State.Started;
 		initializedPerProcess = Progress.State.Completed;
-		Module1.AssignGCHandleString((cs*)t, "The C++ module failed to load during appdomain initialization.\n");
+		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load during appdomain initialization.\n");
 		initializedPerAppDomain = Progress.State.Started;
 		Module1._initatexit_app_domain();
 		initializedPerAppDomain = Progress.State.Completed;

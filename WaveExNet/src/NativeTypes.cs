@@ -141,7 +141,7 @@ internal struct tItemType
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct cs
+internal struct GCHandleString
 {
 }
 

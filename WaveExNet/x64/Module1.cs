@@ -9,7 +9,7 @@ using System.Security.Permissions;
 using System.Threading;
 using Microsoft.VisualC;
 using BelnoTra.WaveExNet;
-using State = b.Progress.State;
+using State = CrtImplementationDetails.Progress.State;
 
 internal partial class Module1
 {
@@ -1129,7 +1129,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal unsafe static void Cleanup(b.LanguageSupport* self, Exception innerException)
+	internal unsafe static void Cleanup(CrtImplementationDetails.LanguageSupport* self, Exception innerException)
 	{
 		try
 		{
@@ -1155,7 +1155,7 @@ internal partial class Module1
 
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal unsafe static void Initialize(b.LanguageSupport* self)
+	internal unsafe static void Initialize(CrtImplementationDetails.LanguageSupport* self)
 	{
 		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -1163,7 +1163,7 @@ internal partial class Module1
 		{
 			// The failure message is stored before any work starts, so both catch blocks can pass
 			// it to aan whatever step failed.
-			SetHandleTarget((cz*)self, "The C++ module failed to load.\n");
+			SetHandleTarget((GCHandleString*)self, "The C++ module failed to load.\n");
 			// The try block is empty so that the increment sits in a finally inside a constrained
 			// region. A thread abort then cannot land between the increment and setting counted,
 			// so the catch blocks know exactly whether ov must be undone.
@@ -1187,7 +1187,7 @@ internal partial class Module1
 			{
 				Cleanup(self, innerException);
 			}
-			aan(GetHandleTarget((cz*)self), innerException);
+			aan(GetHandleTarget((GCHandleString*)self), innerException);
 		}
 		catch
 		{
@@ -1195,14 +1195,14 @@ internal partial class Module1
 			{
 				Cleanup(self, null);
 			}
-			aan(GetHandleTarget((cz*)self), (Exception)null);
+			aan(GetHandleTarget((GCHandleString*)self), (Exception)null);
 		}
 	}
 
 	/// <summary>
 	/// The first eight bytes of the LanguageSupport hold a GCHandle as an IntPtr.
 	/// </summary>
-	internal unsafe static void FreeHandle(b.LanguageSupport* self)
+	internal unsafe static void FreeHandle(CrtImplementationDetails.LanguageSupport* self)
 	{
 		IntPtr intPtr = (IntPtr)(*(IntPtr*)self);
 		GCHandle target = (GCHandle)intPtr;
@@ -1214,7 +1214,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static cz* SetHandleTarget(cz* handle, string value)
+	internal unsafe static GCHandleString* SetHandleTarget(GCHandleString* handle, string value)
 	{
 		// The handle read from the first field must already be allocated. Setting Target on an
 		// unallocated GCHandle throws.
@@ -1224,7 +1224,7 @@ internal partial class Module1
 		return handle;
 	}
 
-	internal unsafe static string GetHandleTarget(cz* handle)
+	internal unsafe static string GetHandleTarget(GCHandleString* handle)
 	{
 		IntPtr intPtr = (IntPtr)(*(IntPtr*)handle);
 		GCHandle target = (GCHandle)intPtr;

@@ -1,7 +1,7 @@
 namespace BelnoTra.WaveExNet.Tests
 {
 	using System;
-	using b;
+	using CrtImplementationDetails;
 	using Xunit;
 
 	public class ModuleStartTests

@@ -47,21 +47,21 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static int lockCount;
 
-	internal static int js;
+	internal static int domainCount;
 
-	internal static bool jp;
+	internal static bool perProcessInitialized;
 
-	internal static bool jq;
+	internal static bool defaultDomainInitialized;
 
-	internal static bool jr;
+	internal static bool nativeInitialized;
 
-	internal static bool jv;
+	internal static bool nativeStartedByModule;
 
-	internal static unsafe void* ka;
+	internal static unsafe void* __onexitbegin_m;
 
-	internal static unsafe void* kb;
+	internal static unsafe void* __onexitend_m;
 
-	internal static uint jz;
+	internal static uint __exit_list_size;
 
 	internal static unsafe void* dh;
 
@@ -1638,15 +1638,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		// Initialization is needed when the default domain has not been set up (jp), or when
-		// native startup has not run (jr) and the startup state is still uninitialized.
-		return (Module1.sc() && !jp) || (Module1.sd() && !jr && (int)__native_startup_state == 0);
+		// Initialization is needed when the per-process state has not been set up, or when native
+		// startup has not run and the startup state is still uninitialized.
+		return (Module1.HasPerProcessState() && !perProcessInitialized) || (Module1.HasNativeState() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsUninitialization()
 	{
-		return jq;
+		return defaultDomainInitialized;
 	}
 
 	internal static void ResetInitialized()
@@ -1688,7 +1688,7 @@ internal partial class Module1
 	internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* t)
 	{
 		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.sg();
+		Module1.InitializeDefaultDomain();
 	}
 
 	[SecurityCritical]
@@ -1709,16 +1709,16 @@ internal partial class Module1
 	internal static unsafe int UninitializeDefaultDomain(void* cookie)
 	{
 		Module1._exit_callback();
-		jp = false;
-		// The C runtime is shut down with _cexit only when this module started it (jv). The
-		// startup state is then reset so a later load can start it again.
-		if (jv)
+		perProcessInitialized = false;
+		// The C runtime is shut down with _cexit only when this module started it. The startup
+		// state is then reset so a later load can start it again.
+		if (nativeStartedByModule)
 		{
 			Module1._cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			jv = false;
+			nativeStartedByModule = false;
 		}
-		jr = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -1731,13 +1731,13 @@ internal partial class Module1
 		// once. Teardown only runs if initialization completed.
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			// js counts live app domains. Only the domain that brings it to zero runs the
-			// process-wide sx teardown, after its own domain exit callbacks.
-			bool lastDomain = Interlocked.Decrement(ref js) == 0;
+			// domainCount counts live app domains. Only the domain that brings it to zero runs the
+			// process-wide teardown, after its own domain exit callbacks.
+			bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
 			Module1.UninitializeAppDomain();
 			if (lastDomain)
 			{
-				Module1.sx();
+				Module1.UninitializeDefaultDomainIfNeeded();
 			}
 		}
 	}
@@ -1751,11 +1751,11 @@ internal partial class Module1
 		{
 			// Undoes the domain count taken in Initialize. A failure here is wrapped together with
 			// the original load failure, so neither is lost.
-			bool lastDomain = Interlocked.Decrement(ref js) == 0;
+			bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
 			Module1.UninitializeAppDomain();
 			if (lastDomain)
 			{
-				Module1.sx();
+				Module1.UninitializeDefaultDomainIfNeeded();
 			}
 		}
 		catch (Exception nestedException)
@@ -1790,17 +1790,17 @@ internal partial class Module1
 			Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			// The increment sits in a finally inside a constrained region, so it cannot be cut
-			// short by a thread abort. That keeps registered in step with js, and Cleanup undoes
-			// only a count that was really taken.
+			// short by a thread abort. That keeps registered in step with domainCount, and Cleanup
+			// undoes only a count that was really taken.
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref js);
+				Interlocked.Increment(ref domainCount);
 				registered = true;
 			}
-			Module1.su(t);
+			Module1.InitializeStages(t);
 		}
 		catch (Exception ex)
 		{
@@ -1866,7 +1866,7 @@ internal partial class Module1
 	internal static unsafe void SetLockObject(object value)
 	{
 		lockHandle = null;
-		Module1.tk(value);
+		Module1.AllocateLockHandle(value);
 	}
 
 	[SecuritySafeCritical]
@@ -1874,7 +1874,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockCreated()
 	{
-		return Module1.tl() != null;
+		return Module1.GetLockObject() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -1896,10 +1896,10 @@ internal partial class Module1
 	internal static void ReleaseLockRef()
 	{
 		lockCount--;
-		// When the last reference is released, tm disposes the lock.
+		// When the last reference is released, the lock is freed.
 		if (lockCount == 0)
 		{
-			Module1.tm();
+			Module1.FreeLockHandle();
 		}
 	}
 
@@ -1931,9 +1931,9 @@ internal partial class Module1
 			IntPtr block = Marshal.AllocHGlobal(128);
 			// The list pointer is stored encoded and must be passed through DecodePointer before
 			// use.
-			ka = (delegate*<void>*)Module1.EncodePointer(block.ToPointer());
-			kb = ka;
-			jz = 32U;
+			__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(block.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32U;
 			result = 1;
 		}
 		return result;
@@ -2202,31 +2202,31 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sc()
+	internal static bool HasPerProcessState()
 	{
 		// The module has per-process state: its exit list.
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool sd()
+	internal static bool HasNativeState()
 	{
 		// The module has native state: the shared empty CString.
 		return true;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void sg()
+	internal static unsafe void InitializeDefaultDomain()
 	{
-		if (Module1.sc() && !jp)
+		if (Module1.HasPerProcessState() && !perProcessInitialized)
 		{
 			Module1._initatexit_m();
-			jp = true;
+			perProcessInitialized = true;
 		}
-		if (Module1.sd() && !jr)
+		if (Module1.HasNativeState() && !nativeInitialized)
 		{
-			// The native state is set up only when nothing started it before (jv records that
-			// this module did).
+			// The native state is set up only when nothing started it before (nativeStartedByModule
+			// records that this module did).
 			if (__native_startup_state == __enative_startup_state.__uninitialized)
 			{
 				__native_startup_state = __enative_startup_state.__initializing;
@@ -2240,15 +2240,15 @@ internal partial class Module1
 					dg = (sbyte*)dh + 12;
 				}
 				__native_startup_state = __enative_startup_state.__initialized;
-				jv = true;
+				nativeStartedByModule = true;
 			}
-			jr = true;
+			nativeInitialized = true;
 		}
-		jq = true;
+		defaultDomainInitialized = true;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void su(LanguageSupport* t)
+	internal static unsafe void InitializeStages(LanguageSupport* t)
 	{
 		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		Module1.AssignGCHandleString((GCHandleString*)t, "The C++ module failed to load during vtable initialization.\n");
@@ -2277,7 +2277,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe void sx()
+	internal static unsafe void UninitializeDefaultDomainIfNeeded()
 	{
 		if (Module1.NeedsUninitialization())
 		{
@@ -2287,14 +2287,14 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void tk(object value)
+	internal static unsafe void AllocateLockHandle(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static object tl()
+	internal static object GetLockObject()
 	{
 		ValueType handle = Module1.GetLockHandle();
 		return (handle != null) ? ((GCHandle)handle).Target : null;
@@ -2302,7 +2302,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void tm()
+	internal static unsafe void FreeLockHandle()
 	{
 		ValueType handle = Module1.GetLockHandle();
 		if (handle != null)
@@ -2329,12 +2329,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void _exit_callback()
 	{
-		if (jz != 0U)
+		if (__exit_list_size != 0U)
 		{
-			Module1.RunExitList(ka, kb);
-			ka = null;
-			kb = null;
-			jz = 0U;
+			Module1.RunExitList(__onexitbegin_m, __onexitend_m);
+			__onexitbegin_m = null;
+			__onexitend_m = null;
+			__exit_list_size = 0U;
 			Module1.FreeGlobalLock();
 		}
 	}

@@ -1036,9 +1036,10 @@ internal partial class Module1
 	internal static bool NeedsInitialization()
 	{
 		int result;
-		// Initialization is needed when xl() holds and oq is not yet set, or when xm() holds, ou
-		// is not set and native startup is still uninitialized.
-		if ((xl() && !oq) || (xm() && !ou && __native_startup_state == __enative_startup_state.__uninitialized))
+		// Initialization is needed when HasPerProcessState() holds and perProcessInitialized is
+		// not yet set, or when HasNativeState() holds, nativeInitialized is not set and native
+		// startup is still uninitialized.
+		if ((HasPerProcessState() && !perProcessInitialized) || (HasNativeState() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized))
 		{
 			result = 1;
 		}
@@ -1090,20 +1091,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The order matters. The exit callback runs first, then _cexit only if oy is set, and after
-	/// _cexit the native startup state goes back to uninitialized so a later load can start again.
+	/// The order matters. The exit callback runs first, then _cexit only if nativeStartedByModule
+	/// is set, and after _cexit the native startup state goes back to uninitialized so a later
+	/// load can start again.
 	/// </summary>
 	internal unsafe static int UninitializeCallback(void* cookie)
 	{
 		_exit_callback();
-		oq = false;
-		if (oy)
+		perProcessInitialized = false;
+		if (nativeStartedByModule)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			oy = false;
+			nativeStartedByModule = false;
 		}
-		ou = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -1116,13 +1118,14 @@ internal partial class Module1
 		// if this handler is raised twice.
 		if (ExitRegistered != 0 && Interlocked.Exchange(ref ExitHandled, 1) == 0)
 		{
-			// ov is decremented before the exit callback runs, so whether this was the last user
-			// is decided from the count at that moment. Only that last user goes on to call ya().
-			bool lastUser = Interlocked.Decrement(ref ov) == 0;
+			// domainCount is decremented before the exit callback runs, so whether this was the last
+			// user is decided from the count at that moment. Only that last user goes on to call
+			// UninitializeDefaultDomainIfNeeded().
+			bool lastUser = Interlocked.Decrement(ref domainCount) == 0;
 			_app_exit_callback();
 			if (lastUser)
 			{
-				ya();
+				UninitializeDefaultDomainIfNeeded();
 			}
 		}
 	}
@@ -1133,13 +1136,13 @@ internal partial class Module1
 	{
 		try
 		{
-			// Same order as OnDomainUnload: decrement first, run the exit callback, then call ya()
-			// only when the count reached zero.
-			bool lastUser = Interlocked.Decrement(ref ov) == 0;
+			// Same order as OnDomainUnload: decrement first, run the exit callback, then call
+			// UninitializeDefaultDomainIfNeeded() only when the count reached zero.
+			bool lastUser = Interlocked.Decrement(ref domainCount) == 0;
 			RunAppExitCallback();
 			if (lastUser)
 			{
-				ya();
+				UninitializeDefaultDomainIfNeeded();
 			}
 		}
 		catch (Exception ex)
@@ -1166,23 +1169,23 @@ internal partial class Module1
 			SetHandleTarget((GCHandleString*)self, "The C++ module failed to load.\n");
 			// The try block is empty so that the increment sits in a finally inside a constrained
 			// region. A thread abort then cannot land between the increment and setting counted,
-			// so the catch blocks know exactly whether ov must be undone.
+			// so the catch blocks know exactly whether domainCount must be undone.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref ov);
+				Interlocked.Increment(ref domainCount);
 				counted = true;
 			}
-			xx(self);
+			InitializeStages(self);
 		}
 		catch (Exception ex)
 		{
 			Exception innerException = ex;
-			// Cleanup runs only if ov was actually incremented. Running it otherwise would drop
-			// the count below the number of real users.
+			// Cleanup runs only if domainCount was actually incremented. Running it otherwise would
+			// drop the count below the number of real users.
 			if (counted)
 			{
 				Cleanup(self, innerException);
@@ -1238,7 +1241,7 @@ internal partial class Module1
 	{
 		int result = 0;
 		int lockExists;
-		if (yi() == null)
+		if (GetLockObject() == null)
 		{
 			lockExists = 0;
 		}
@@ -1252,14 +1255,14 @@ internal partial class Module1
 		{
 			object obj = new object();
 			AtExitLock = null;
-			yh(obj);
+			AllocateLockHandle(obj);
 			AtExitRefCount = 0;
 		}
 		// Every call adds one user, including the first. The first caller therefore leaves the
 		// count at 1, not 0.
 		AtExitRefCount++;
 		int lockExistsNow;
-		if (yi() == null)
+		if (GetLockObject() == null)
 		{
 			lockExistsNow = 0;
 		}
@@ -1267,8 +1270,9 @@ internal partial class Module1
 		{
 			lockExistsNow = 1;
 		}
-		// The list is set up only when yi() reports a lock after the step above. In that case the
-		// method returns 1; otherwise it returns 0 and the list fields are left as they were.
+		// The list is set up only when GetLockObject() reports a lock after the step above. In that
+		// case the method returns 1; otherwise it returns 0 and the list fields are left as they
+		// were.
 		if (lockExistsNow == 1)
 		{
 			// The list block is 256 bytes, which holds 32 eight-byte function pointers, so the
@@ -1277,9 +1281,9 @@ internal partial class Module1
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// The start pointer is stored encoded by _encode_pointer. Any reader must pass it
 			// through _decode_pointer before dereferencing it or comparing it with a real address.
-			pg = (delegate*<void>*)(void*)_encode_pointer(intPtr.ToPointer());
-			ph = pg;
-			pf = 32uL;
+			__onexitbegin_m = (delegate*<void>*)(void*)_encode_pointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;
@@ -1289,7 +1293,7 @@ internal partial class Module1
 	internal unsafe static int _initatexit_app_domain()
 	{
 		int lockExists;
-		if (yi() == null)
+		if (GetLockObject() == null)
 		{
 			lockExists = 0;
 		}
@@ -1301,12 +1305,12 @@ internal partial class Module1
 		{
 			object obj = new object();
 			AtExitLock = null;
-			yh(obj);
+			AllocateLockHandle(obj);
 			AtExitRefCount = 0;
 		}
 		AtExitRefCount++;
 		int lockExistsNow;
-		if (yi() == null)
+		if (GetLockObject() == null)
 		{
 			lockExistsNow = 0;
 		}
@@ -1324,7 +1328,7 @@ internal partial class Module1
 			__exit_list_size_app_domain = 32uL;
 		}
 		// Unlike _initatexit_m, this always returns 1, even when no list was allocated because
-		// yi() still reported no lock.
+		// GetLockObject() still reported no lock.
 		return 1;
 	}
 }

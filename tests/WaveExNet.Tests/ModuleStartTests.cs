@@ -36,12 +36,12 @@ namespace BelnoTra.WaveExNet.Tests
 		{
 			Module1.DomainUnload(null, EventArgs.Empty);
 			Module1.DomainUnload(null, EventArgs.Empty);
-			Assert.Equal(0, Module1.js);
+			Assert.Equal(0, Module1.domainCount);
 			Assert.Equal(0, Module1.lockCount);
 			Assert.False(Module1.IsLockCreated());
-			Assert.False(Module1.jp);
+			Assert.False(Module1.perProcessInitialized);
 			Start();
-			Assert.Equal(1, Module1.js);
+			Assert.Equal(1, Module1.domainCount);
 			Assert.True(Module1.IsLockCreated());
 		}
 
@@ -55,7 +55,7 @@ namespace BelnoTra.WaveExNet.Tests
 			{
 				Exception e = Assert.Throws<ModuleLoadException>(Start);
 				Assert.Equal("The C++ module failed to load during native initialization.\n", e.Message);
-				Assert.Equal(0, Module1.js);
+				Assert.Equal(0, Module1.domainCount);
 				Assert.False(Module1.IsLockCreated());
 			}
 			finally

@@ -63,9 +63,9 @@ internal partial class Module1
 
 	internal static uint __exit_list_size;
 
-	internal static unsafe void* dh;
+	internal static unsafe void* emptyCStringHeader;
 
-	internal static unsafe sbyte* dg;
+	internal static unsafe sbyte* emptyCStringBuffer;
 
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 
@@ -326,7 +326,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyRedirectVector(std.ah* p0);
+	internal static extern unsafe void DestroyRedirectVector(std.RedirectDataVector* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -765,9 +765,9 @@ internal partial class Module1
 		int num = *(int*)t;
 		uint num2 = (uint)num;
 		// The word at the CString pointer is the character buffer. The shared header (refcount
-		// first) sits 12 bytes before it. A header at dh is the shared empty-string block, which
-		// is never freed or refcounted here.
-		if ((int)(num2 - 12U) != (int)dh)
+		// first) sits 12 bytes before it. A header at emptyCStringHeader is the shared empty-string
+		// block, which is never freed or refcounted here.
+		if ((int)(num2 - 12U) != (int)emptyCStringHeader)
 		{
 			// The refcount is decremented atomically because copies of the same buffer may be
 			// released from other threads. Only the caller that brings it to zero frees the block.
@@ -777,7 +777,7 @@ internal partial class Module1
 				// because that is where the allocation starts.
 				Module1.delete((void*)(num - 12));
 			}
-			*(int*)t = (int)dg;
+			*(int*)t = (int)emptyCStringBuffer;
 		}
 	}
 
@@ -801,7 +801,7 @@ internal partial class Module1
 	{
 		int num = *(int*)t;
 		uint num2 = (uint)num;
-		if ((int)(num2 - 12U) != (int)dh)
+		if ((int)(num2 - 12U) != (int)emptyCStringHeader)
 		{
 			if (Module1.InterlockedDecrement((int*)(num2 - 12U)) <= 0)
 			{
@@ -822,7 +822,7 @@ internal partial class Module1
 		// A zero instance value carries no target, so enumeration is stopped by returning 0.
 		if (dwInstance != 0U)
 		{
-			result = Module1.lh(dwInstance, hadid, pafd);
+			result = Module1.AddFormatItem(dwInstance, hadid, pafd);
 		}
 		else
 		{
@@ -847,16 +847,15 @@ internal partial class Module1
 
 	internal static unsafe int ApplyFormatItem(CRecordFormat* t, tItemType* pmitem)
 	{
-		int bFormatType = *(int*)((byte*)pmitem + 4);
-		Module1.rp(*(int*)((byte*)t + 40), bFormatType);
+		int pwfx = *(int*)((byte*)pmitem + 4);
+		Module1.SetWaveFormat(*(int*)((byte*)t + 40), pwfx);
 		// The default mode is 3. It becomes 1 or 2 only when the first button is enabled and one
 		// of the two buttons is checked (BM_GETCHECK, 240).
 		int num = 3;
 		HWND__* firstButton = (HWND__*)(*(int*)((byte*)t + 56));
 		if (Module1.IsWindowEnabled(firstButton) != 0)
 		{
-			HWND__* property = (HWND__*)(*(int*)((byte*)t + 56));
-			if (Module1.SendMessageA(property, 240U, 0U, 0) != 0)
+			if (Module1.SendMessageA(firstButton, 240U, 0U, 0) != 0)
 			{
 				num = 1;
 			}
@@ -869,14 +868,14 @@ internal partial class Module1
 				}
 			}
 		}
-		Module1.rr(*(int*)((byte*)t + 40), num);
+		Module1.SetChannelMode(*(int*)((byte*)t + 40), num);
 		return 0;
 	}
 
 	internal static unsafe int OnSettingChanged(CRecordFormat* t, ushort wNotifyCode, ushort wID, HWND__* hWndCtl, int* bHandled)
 	{
 		Module1.SetDirty((CMyPropertyPageImp*)t, 1);
-		Module1.li(t, 0);
+		Module1.ApplySelectedFormatItem(t, 0);
 		return 0;
 	}
 
@@ -1027,7 +1026,7 @@ internal partial class Module1
 
 	internal unsafe static int GetLabel1(CWaveExCtrl* t, char** pVal)
 	{
-		return Module1.mn(t, *(int*)((byte*)t + 84), pVal);
+		return Module1.CopyTextToBstr(t, *(int*)((byte*)t + 84), pVal);
 	}
 
 	internal unsafe static int PutLabel1(CWaveExCtrl* t, char* newVal)
@@ -1037,7 +1036,7 @@ internal partial class Module1
 
 	internal unsafe static int GetLabel2(CWaveExCtrl* t, char** pVal)
 	{
-		return Module1.mn(t, *(int*)((byte*)t + 88), pVal);
+		return Module1.CopyTextToBstr(t, *(int*)((byte*)t + 88), pVal);
 	}
 
 	internal unsafe static int PutLabel2(CWaveExCtrl* t, char* newVal)
@@ -1047,11 +1046,11 @@ internal partial class Module1
 
 	internal unsafe static int GetOutDeviceCount(CWaveExCtrl* t, int* pVal)
 	{
-		// A changed device count (hot-plug) triggers a refresh through nb before the cached count
-		// at offset 48 is returned.
+		// A changed device count (hot-plug) triggers a refresh through RefreshDeviceCounts before
+		// the cached count at offset 48 is returned.
 		if ((int)Module1.waveOutGetNumDevs() != *(int*)((byte*)t + 48))
 		{
-			Module1.nb(t, 1);
+			Module1.RefreshDeviceCounts(t, 1);
 		}
 		*pVal = *(int*)((byte*)t + 48);
 		return 0;
@@ -1062,7 +1061,7 @@ internal partial class Module1
 		// Same refresh rule as GetOutDeviceCount, for the input count at offset 44.
 		if ((int)Module1.waveInGetNumDevs() != *(int*)((byte*)t + 44))
 		{
-			Module1.nb(t, 1);
+			Module1.RefreshDeviceCounts(t, 1);
 		}
 		*pVal = *(int*)((byte*)t + 44);
 		return 0;
@@ -1190,7 +1189,7 @@ internal partial class Module1
 
 	internal unsafe static int GetString1(CWaveExCtrl* t, char** pVal)
 	{
-		*(int*)pVal = (int)Module1.lu((MyCOMHelper.CString*)((byte*)t + 92));
+		*(int*)pVal = (int)Module1.CStringAllocSysString((MyCOMHelper.CString*)((byte*)t + 92));
 		return 0;
 	}
 
@@ -1201,13 +1200,13 @@ internal partial class Module1
 
 	internal unsafe static int GetString2(CWaveExCtrl* t, char** pVal)
 	{
-		*(int*)pVal = (int)Module1.lu((MyCOMHelper.CString*)((byte*)t + 96));
+		*(int*)pVal = (int)Module1.CStringAllocSysString((MyCOMHelper.CString*)((byte*)t + 96));
 		return 0;
 	}
 
 	internal unsafe static int GetString3(CWaveExCtrl* t, char** pVal)
 	{
-		*(int*)pVal = (int)Module1.lu((MyCOMHelper.CString*)((byte*)t + 100));
+		*(int*)pVal = (int)Module1.CStringAllocSysString((MyCOMHelper.CString*)((byte*)t + 100));
 		return 0;
 	}
 
@@ -1374,7 +1373,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static void PushBack(std.ai* t, CSoundOut** _Val)
+	internal unsafe static void PushBack(std.SoundOutVector* t, CSoundOut** _Val)
 	{
 		uint num = (uint)(*(int*)((byte*)t + 4));
 		int bDynamic;
@@ -1396,11 +1395,11 @@ internal partial class Module1
 			// The element index is the byte offset divided by 4 (32-bit pointers). For example,
 			// _Val at begin+12 gives index 3, which stays valid after the buffer moves.
 			int num2 = ((int)_Val - *(int*)t) >> 2;
-			// The end pointer equals the capacity pointer, so the buffer is full. pr grows it by
-			// at least one slot before the write.
+			// The end pointer equals the capacity pointer, so the buffer is full. Reserve grows it
+			// by at least one slot before the write.
 			if ((int)num == *(int*)((byte*)t + 8))
 			{
-				Module1.pr(t, 1U);
+				Module1.Reserve(t, 1U);
 			}
 			// The source address is rebuilt from the saved index against the possibly new buffer.
 			CSoundOut** ptr2 = (CSoundOut**)(num2 * 4 + *(int*)t);
@@ -1429,7 +1428,7 @@ internal partial class Module1
 			// directly after any reallocation.
 			if ((int)num == *(int*)((byte*)t + 8))
 			{
-				Module1.pr(t, 1U);
+				Module1.Reserve(t, 1U);
 			}
 			slot = (void*)(*(int*)((byte*)t + 4));
 			ptr = (CSoundOut**)slot;
@@ -1450,9 +1449,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same growth and aliasing rules as the CSoundOut overload, with ps doing the reallocation.
+	/// Same growth and aliasing rules as the CSoundOut overload, with Reserve doing the reallocation.
 	/// </summary>
-	internal unsafe static void PushBack(std.aj* t, CSoundIn** _Val)
+	internal unsafe static void PushBack(std.SoundInVector* t, CSoundIn** _Val)
 	{
 		uint num = (uint)(*(int*)((byte*)t + 4));
 		int bDynamic;
@@ -1471,7 +1470,7 @@ internal partial class Module1
 			int num2 = ((int)_Val - *(int*)t) >> 2;
 			if ((int)num == *(int*)((byte*)t + 8))
 			{
-				Module1.ps(t, 1U);
+				Module1.Reserve(t, 1U);
 			}
 			CSoundIn** ptr2 = (CSoundIn**)(num2 * 4 + *(int*)t);
 			slot = (void*)(*(int*)((byte*)t + 4));
@@ -1494,7 +1493,7 @@ internal partial class Module1
 		{
 			if ((int)num == *(int*)((byte*)t + 8))
 			{
-				Module1.ps(t, 1U);
+				Module1.Reserve(t, 1U);
 			}
 			slot = (void*)(*(int*)((byte*)t + 4));
 			ptr = (CSoundIn**)slot;
@@ -1514,28 +1513,28 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void Deallocate(std.ak* t, _tag_PREDIRECTDATA* _Ptr, uint count)
+	internal unsafe static void Deallocate(std.RedirectDataAllocator* t, _tag_PREDIRECTDATA* _Ptr, uint count)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal unsafe static void Deallocate(std.al* t, CSoundOut** _Ptr, uint count)
+	internal unsafe static void Deallocate(std.SoundOutAllocator* t, CSoundOut** _Ptr, uint count)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal unsafe static void Deallocate(std.am* t, CSoundIn** _Ptr, uint count)
+	internal unsafe static void Deallocate(std.SoundInAllocator* t, CSoundIn** _Ptr, uint count)
 	{
 		Module1.delete((void*)_Ptr);
 	}
 
-	internal unsafe static _tag_PREDIRECTDATA* CopyRange(std.ah* t, _tag_PREDIRECTDATA* _First, _tag_PREDIRECTDATA* _Last, _tag_PREDIRECTDATA* _Ptr)
+	internal unsafe static _tag_PREDIRECTDATA* CopyRange(std.RedirectDataVector* t, _tag_PREDIRECTDATA* _First, _tag_PREDIRECTDATA* _Last, _tag_PREDIRECTDATA* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return Module1.qf(_First, _Last, _Ptr, (std.ak*)((byte*)t + 12), 0, tag);
+		return Module1.UninitializedCopy(_First, _Last, _Ptr, (std.RedirectDataAllocator*)((byte*)t + 12), 0, tag);
 	}
 
-	internal unsafe static CSoundOut** MoveRange(std.ai* t, CSoundOut** _First, CSoundOut** _Last, CSoundOut** _Ptr)
+	internal unsafe static CSoundOut** MoveRange(std.SoundOutVector* t, CSoundOut** _First, CSoundOut** _Last, CSoundOut** _Ptr)
 	{
 		// The byte count is the element count times 4. For example, 5 pointers move 20 bytes.
 		// memmove is used because the source and destination ranges may overlap.
@@ -1544,7 +1543,7 @@ internal partial class Module1
 		return (CSoundOut**)((long)Module1.memmove((void*)_Ptr, (void*)_First, num) + (long)((ulong)num));
 	}
 
-	internal unsafe static CSoundIn** MoveRange(std.aj* t, CSoundIn** _First, CSoundIn** _Last, CSoundIn** _Ptr)
+	internal unsafe static CSoundIn** MoveRange(std.SoundInVector* t, CSoundIn** _First, CSoundIn** _Last, CSoundIn** _Ptr)
 	{
 		uint num = (uint)(int)(((sbyte*)_Last - (sbyte*)_First >> 2) * 4L);
 		return (CSoundIn**)((long)Module1.memmove((void*)_Ptr, (void*)_First, num) + (long)((ulong)num));
@@ -1553,29 +1552,29 @@ internal partial class Module1
 	internal unsafe static int GetFormatName(CWaveFormat* t, char** pVal)
 	{
 		// The cached strings are refreshed before returning the name at offset 8.
-		Module1.rj(t, false);
-		*(int*)pVal = (int)Module1.lu((MyCOMHelper.CString*)((byte*)t + 8));
+		Module1.RefreshFormatStrings(t, false);
+		*(int*)pVal = (int)Module1.CStringAllocSysString((MyCOMHelper.CString*)((byte*)t + 8));
 		return 0;
 	}
 
 	internal unsafe static int GetFormatDescription(CWaveFormat* t, char** pVal)
 	{
-		Module1.rj(t, false);
-		*(int*)pVal = (int)Module1.lu((MyCOMHelper.CString*)((byte*)t + 12));
+		Module1.RefreshFormatStrings(t, false);
+		*(int*)pVal = (int)Module1.CStringAllocSysString((MyCOMHelper.CString*)((byte*)t + 12));
 		return 0;
 	}
 
 	internal unsafe static int ChooseFormat(CWaveFormat* t, char* Caption, short* retvalue)
 	{
 		*retvalue = 0;
-		// rh runs the chooser with the current format at offset 20 and the caption converted to
-		// narrow text. A zero result means a format was chosen, and the cached name and
-		// description strings are refreshed.
-		short num = (short)Module1.rh(t, *(int*)((byte*)t + 20), Module1.wide2str(Caption, 0, 0));
+		// RunFormatChooser runs the chooser with the current format at offset 20 and the caption
+		// converted to narrow text. A zero result means a format was chosen, and the cached name
+		// and description strings are refreshed.
+		short num = (short)Module1.RunFormatChooser(t, *(int*)((byte*)t + 20), Module1.wide2str(Caption, 0, 0));
 		*retvalue = num;
 		if (num == 0)
 		{
-			Module1.rj(t, true);
+			Module1.RefreshFormatStrings(t, true);
 		}
 		return 0;
 	}
@@ -1987,14 +1986,14 @@ internal partial class Module1
 		*(int*)t = (int)(header + 3);
 	}
 
-	internal unsafe static char* lu(MyCOMHelper.CString* t)
+	internal unsafe static char* CStringAllocSysString(MyCOMHelper.CString* t)
 	{
 		char* result;
-		Module1.mn(null, *(int*)t, &result);
+		Module1.CopyTextToBstr(null, *(int*)t, &result);
 		return result;
 	}
 
-	internal unsafe static int mn(CWaveExCtrl* t, int text, char** pVal)
+	internal unsafe static int CopyTextToBstr(CWaveExCtrl* t, int text, char** pVal)
 	{
 		char* bstr = null;
 		// The length counts the terminator, which SysAllocStringLen adds itself.
@@ -2023,15 +2022,15 @@ internal partial class Module1
 		return text;
 	}
 
-	internal unsafe static void rj(CWaveFormat* t, [MarshalAs(UnmanagedType.U1)] bool bForce)
+	internal unsafe static void RefreshFormatStrings(CWaveFormat* t, [MarshalAs(UnmanagedType.U1)] bool bForce)
 	{
 		uint num = (uint)(*(int*)((byte*)t + 20));
 		if (num == 0U)
 		{
 			return;
 		}
-		// An empty CString points at the shared empty block (dg): that one is not cached yet.
-		if (bForce || *(int*)((byte*)t + 8) == (int)dg)
+		// An empty CString points at the shared empty block: that one is not cached yet.
+		if (bForce || *(int*)((byte*)t + 8) == (int)emptyCStringBuffer)
 		{
 			tACMFORMATTAGDETAILSA tagDetails = default(tACMFORMATTAGDETAILSA);
 			*(int*)(&tagDetails) = 72;
@@ -2043,7 +2042,7 @@ internal partial class Module1
 				Module1.CStringAssign((MyCOMHelper.CString*)((byte*)t + 8), (sbyte*)(&tagDetails) + 24);
 			}
 		}
-		if (bForce || *(int*)((byte*)t + 12) == (int)dg)
+		if (bForce || *(int*)((byte*)t + 12) == (int)emptyCStringBuffer)
 		{
 			tACMFORMATDETAILSA details = default(tACMFORMATDETAILSA);
 			*(int*)(&details) = 152;
@@ -2059,7 +2058,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int rh(CWaveFormat* t, int pwfx, sbyte* caption)
+	internal unsafe static int RunFormatChooser(CWaveFormat* t, int pwfx, sbyte* caption)
 	{
 		uint size = 0U;
 		// ACM_METRIC_MAX_SIZE_FORMAT (50): the chooser may return any format, so the buffer takes
@@ -2092,13 +2091,13 @@ internal partial class Module1
 		return (int)num;
 	}
 
-	internal unsafe static void nb(CWaveExCtrl* t, int bRefresh)
+	internal unsafe static void RefreshDeviceCounts(CWaveExCtrl* t, int bRefresh)
 	{
 		*(int*)((byte*)t + 44) = (int)Module1.waveInGetNumDevs();
 		*(int*)((byte*)t + 48) = (int)Module1.waveOutGetNumDevs();
 	}
 
-	internal unsafe static void li(CRecordFormat* t, int bNotify)
+	internal unsafe static void ApplySelectedFormatItem(CRecordFormat* t, int bNotify)
 	{
 		HWND__* combo = (HWND__*)(*(int*)((byte*)t + 48));
 		// CB_GETCURSEL (327) gives -1 when nothing is selected, and then nothing is applied.
@@ -2109,7 +2108,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int lh(uint dwInstance, HACMDRIVERID__* hadid, tACMFORMATDETAILSA* pafd)
+	internal unsafe static int AddFormatItem(uint dwInstance, HACMDRIVERID__* hadid, tACMFORMATDETAILSA* pafd)
 	{
 		// The node keeps its own copies of the format (pwfx at 16, cbwfx at 20) and of its text
 		// (szFormat at 24). OnDestroy frees both.
@@ -2140,7 +2139,7 @@ internal partial class Module1
 		return (uint)(*(ushort*)((byte*)pwfx + 16) + 18);
 	}
 
-	internal unsafe static void rp(int pFormat, int pwfx)
+	internal unsafe static void SetWaveFormat(int pFormat, int pwfx)
 	{
 		uint num = Module1.WaveFormatSize(pwfx);
 		void* format = Module1.NewArray(num);
@@ -2152,12 +2151,12 @@ internal partial class Module1
 		Module1.CStringEmpty((MyCOMHelper.CString*)((byte*)pFormat + 12));
 	}
 
-	internal unsafe static void rr(int pFormat, int mode)
+	internal unsafe static void SetChannelMode(int pFormat, int mode)
 	{
 		*(int*)((byte*)pFormat + 16) = mode;
 	}
 
-	internal unsafe static void pr(std.ai* t, uint count)
+	internal unsafe static void Reserve(std.SoundOutVector* t, uint count)
 	{
 		int first = *(int*)t;
 		uint size = (uint)(*(int*)((byte*)t + 4) - first) >> 2;
@@ -2174,7 +2173,7 @@ internal partial class Module1
 			CSoundOut** end = Module1.MoveRange(t, (CSoundOut**)first, (CSoundOut**)(*(int*)((byte*)t + 4)), block);
 			if (first != 0)
 			{
-				Module1.Deallocate((std.al*)((byte*)t + 12), (CSoundOut**)first, capacity);
+				Module1.Deallocate((std.SoundOutAllocator*)((byte*)t + 12), (CSoundOut**)first, capacity);
 			}
 			*(int*)t = (int)block;
 			*(int*)((byte*)t + 4) = (int)end;
@@ -2185,12 +2184,12 @@ internal partial class Module1
 	/// <summary>
 	/// Both vectors hold 4-byte pointers, so the CSoundIn vector grows as the CSoundOut one.
 	/// </summary>
-	internal unsafe static void ps(std.aj* t, uint count)
+	internal unsafe static void Reserve(std.SoundInVector* t, uint count)
 	{
-		Module1.pr((std.ai*)t, count);
+		Module1.Reserve((std.SoundOutVector*)t, count);
 	}
 
-	internal unsafe static _tag_PREDIRECTDATA* qf(_tag_PREDIRECTDATA* _First, _tag_PREDIRECTDATA* _Last, _tag_PREDIRECTDATA* _Dest, std.ak* _Al, int _Checked, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static _tag_PREDIRECTDATA* UninitializedCopy(_tag_PREDIRECTDATA* _First, _tag_PREDIRECTDATA* _Last, _tag_PREDIRECTDATA* _Dest, std.RedirectDataAllocator* _Al, int _Checked, std._Nonscalar_ptr_iterator_tag tag)
 	{
 		while (_First != _Last)
 		{
@@ -2230,14 +2229,14 @@ internal partial class Module1
 			if (__native_startup_state == __enative_startup_state.__uninitialized)
 			{
 				__native_startup_state = __enative_startup_state.__initializing;
-				if (dh == null)
+				if (emptyCStringHeader == null)
 				{
-					// The shared empty CString: its header at dh and its characters 12 bytes on,
-					// all zero. It is never counted or freed.
-					dh = Module1.@new(16U);
-					*(long*)dh = 0L;
-					*(long*)((byte*)dh + 8) = 0L;
-					dg = (sbyte*)dh + 12;
+					// The shared empty CString: its header and its characters 12 bytes on, all
+					// zero. It is never counted or freed.
+					emptyCStringHeader = Module1.@new(16U);
+					*(long*)emptyCStringHeader = 0L;
+					*(long*)((byte*)emptyCStringHeader + 8) = 0L;
+					emptyCStringBuffer = (sbyte*)emptyCStringHeader + 12;
 				}
 				__native_startup_state = __enative_startup_state.__initialized;
 				nativeStartedByModule = true;

@@ -193,27 +193,27 @@ namespace std
 	{
 	}
 
-	internal struct ah
+	internal struct RedirectDataVector
 	{
 	}
 
-	internal struct ai
+	internal struct SoundOutVector
 	{
 	}
 
-	internal struct aj
+	internal struct SoundInVector
 	{
 	}
 
-	internal struct ak
+	internal struct RedirectDataAllocator
 	{
 	}
 
-	internal struct al
+	internal struct SoundOutAllocator
 	{
 	}
 
-	internal struct am
+	internal struct SoundInAllocator
 	{
 	}
 

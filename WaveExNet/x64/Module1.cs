@@ -255,25 +255,25 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.an* StringConstruct(std.an* p0, std.an* p1);
+	public static extern unsafe std.basic_string* StringConstruct(std.basic_string* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void StringDestruct(std.an* p0);
+	public static extern unsafe void StringDestruct(std.basic_string* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe sbyte* StringCStr(std.an* p0);
+	public static extern unsafe sbyte* StringCStr(std.basic_string* p0);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.exception* yo(std.exception* p0, std.exception* p1);
+	public static extern unsafe std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void* yp(ulong p0);
+	public static extern unsafe void* NewArray(ulong p0);
 
 	[DllImport("MSACM32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -283,7 +283,7 @@ internal partial class Module1
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void yr(std.exception* p0);
+	public static extern unsafe void DestroyException(std.exception* p0);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -387,7 +387,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.an* StringConstruct(std.an* p0, sbyte* p1);
+	public static extern unsafe std.basic_string* StringConstruct(std.basic_string* p0, sbyte* p1);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -563,12 +563,12 @@ internal partial class Module1
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.exception* yo(std.exception* p0);
+	public static extern unsafe std.exception* ConstructException(std.exception* p0);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe std.exception* yo(std.exception* p0, sbyte** p1);
+	public static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -733,12 +733,12 @@ internal partial class Module1
 	[DllImport("MSCORWKS.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void aan(string p0, Exception p1);
+	public static extern void ThrowModuleLoadException(string p0, Exception p1);
 
 	[DllImport("MSCORWKS.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void aan(string p0);
+	public static extern void ThrowModuleLoadException(string p0);
 
 	[DllImport("MSCORWKS.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -748,12 +748,12 @@ internal partial class Module1
 	[DllImport("MSCORWKS.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void aap(Exception p0, Exception p1);
+	public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
 	[DllImport("MSCORWKS.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void aaq(EventHandler p0);
+	public static extern void RegisterModuleUninitializer(EventHandler p0);
 
 	[DllImport("MSVCR80.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -807,7 +807,7 @@ internal partial class Module1
 		// format enumeration callback stops the enumeration.
 		if (dwInstance != 0)
 		{
-			return qp(dwInstance, hadid, pafd);
+			return AddFormatItem(dwInstance, hadid, pafd);
 		}
 		return 0;
 	}
@@ -818,8 +818,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static long OnResetFormat(CRecordFormat* self, ushort wNotifyCode, ushort wID, HWND__* hWndCtl, int* bHandled)
 	{
-		qa((CMyPropertyPageImp*)self, 1);
-		qq(self, 0);
+		SetDirty((CMyPropertyPageImp*)self, 1);
+		ApplySelectedFormatItem(self, 0);
 		return 0L;
 	}
 
@@ -956,7 +956,7 @@ internal partial class Module1
 	/// count is not used. The whole block goes to one delete, so it must be the same block that was
 	/// allocated for all the elements.
 	/// </summary>
-	internal unsafe static void DeallocatePreDirectData(std.ar* self, _tag_PREDIRECTDATA* _Ptr, ulong count)
+	internal unsafe static void DeallocatePreDirectData(std.RedirectDataAllocator* self, _tag_PREDIRECTDATA* _Ptr, ulong count)
 	{
 		delete(_Ptr);
 	}
@@ -964,7 +964,7 @@ internal partial class Module1
 	/// <summary>
 	/// count is not used. Only the pointer array is freed; the objects it points to are not.
 	/// </summary>
-	internal unsafe static void DeallocateSoundOutPointers(std.at* self, WaveLibrary.CSoundOut** _Ptr, ulong count)
+	internal unsafe static void DeallocateSoundOutPointers(std.SoundOutAllocator* self, WaveLibrary.CSoundOut** _Ptr, ulong count)
 	{
 		delete(_Ptr);
 	}
@@ -972,7 +972,7 @@ internal partial class Module1
 	/// <summary>
 	/// count is not used. Only the pointer array is freed; the objects it points to are not.
 	/// </summary>
-	internal unsafe static void DeallocateSoundInPointers(std.au* self, WaveLibrary.CSoundIn** _Ptr, ulong count)
+	internal unsafe static void DeallocateSoundInPointers(std.SoundInAllocator* self, WaveLibrary.CSoundIn** _Ptr, ulong count)
 	{
 		delete(_Ptr);
 	}
@@ -1028,7 +1028,7 @@ internal partial class Module1
 	{
 		// This boxes int.MaxValue only to have a call for GC.KeepAlive. The method always returns
 		// 0.
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
@@ -1067,22 +1067,22 @@ internal partial class Module1
 
 	internal static void ResetModuleInitState()
 	{
-		ModuleInitState = State.__uninitialized;
+		ModuleInitState = State.NotStarted;
 	}
 
 	internal static void ResetProcessInitState()
 	{
-		ProcessInitState = State.__uninitialized;
+		ProcessInitState = State.NotStarted;
 	}
 
 	internal static void ResetVtableInitState()
 	{
-		VtableInitState = State.__uninitialized;
+		VtableInitState = State.NotStarted;
 	}
 
 	internal static void ResetDomainInitState()
 	{
-		DomainInitState = State.__uninitialized;
+		DomainInitState = State.NotStarted;
 	}
 
 	internal static void RunAppExitCallback()
@@ -1148,11 +1148,11 @@ internal partial class Module1
 		catch (Exception ex)
 		{
 			Exception innerException2 = ex;
-			aap(innerException, innerException2);
+			ThrowNestedModuleLoadException(innerException, innerException2);
 		}
 		catch
 		{
-			aap(innerException, null);
+			ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
@@ -1165,7 +1165,7 @@ internal partial class Module1
 		try
 		{
 			// The failure message is stored before any work starts, so both catch blocks can pass
-			// it to aan whatever step failed.
+			// it to ThrowModuleLoadException whatever step failed.
 			SetHandleTarget((GCHandleString*)self, "The C++ module failed to load.\n");
 			// The try block is empty so that the increment sits in a finally inside a constrained
 			// region. A thread abort then cannot land between the increment and setting counted,
@@ -1190,7 +1190,7 @@ internal partial class Module1
 			{
 				Cleanup(self, innerException);
 			}
-			aan(GetHandleTarget((GCHandleString*)self), innerException);
+			ThrowModuleLoadException(GetHandleTarget((GCHandleString*)self), innerException);
 		}
 		catch
 		{
@@ -1198,7 +1198,7 @@ internal partial class Module1
 			{
 				Cleanup(self, null);
 			}
-			aan(GetHandleTarget((GCHandleString*)self), (Exception)null);
+			ThrowModuleLoadException(GetHandleTarget((GCHandleString*)self), (Exception)null);
 		}
 	}
 

@@ -947,7 +947,7 @@ internal partial class Module1
 		int num = Module1.WideCharToMultiByte(0U, 0U, wcstr, -1, mbstr, (int)count, null, null);
 		if (num > 0)
 		{
-			*(sbyte*)((long)mbstr + (long)num - 1L) = 0;
+			mbstr[num - 1] = 0;
 		}
 		return num;
 	}
@@ -1106,17 +1106,7 @@ internal partial class Module1
 		uint num = (uint)(*(int*)((byte*)t + 28));
 		if (num != 0U)
 		{
-			uint num2;
-			if (newVal == 0)
-			{
-				num2 = 0U;
-			}
-			else
-			{
-				num2 = 1U;
-			}
-			byte b = (byte)num2;
-			Module1.SoundOutPause((CSoundOut*)num, b != 0);
+			Module1.SoundOutPause((CSoundOut*)num, newVal != 0);
 		}
 		return 0;
 	}
@@ -1128,17 +1118,7 @@ internal partial class Module1
 		int result;
 		if (num != 0U)
 		{
-			uint num2;
-			if (newVal == 0)
-			{
-				num2 = 0U;
-			}
-			else
-			{
-				num2 = 1U;
-			}
-			byte b = (byte)num2;
-			Module1.SoundInPause((CSoundIn*)num, b != 0);
+			Module1.SoundInPause((CSoundIn*)num, newVal != 0);
 			result = 0;
 		}
 		else
@@ -1268,8 +1248,7 @@ internal partial class Module1
 	{
 		// Playing means the output object at offset 28 exists. It does not check whether playback
 		// is paused.
-		short num = (*(int*)((byte*)t + 28) == 0) ? (short)0 : (short)1;
-		*pVal = num;
+		*pVal = (*(int*)((byte*)t + 28) == 0) ? (short)0 : (short)1;
 		return 0;
 	}
 

@@ -29,8 +29,7 @@ namespace BelnoTra.WaveExNet
 			{
 				throw new ArgumentException();
 			}
-			int size = Count;
-			byte* buffer = (byte*) Module1.NewArray((uint) size);
+			byte* buffer = (byte*) Module1.NewArray((uint) Count);
 			this.m_pBuff = buffer;
 			this.m_Count = Count;
 			int sourceIndex = Offset;
